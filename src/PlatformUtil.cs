@@ -34,7 +34,7 @@ public class PlatformUtil
         byte[] _textureBytes = _texture2D.EncodeToPNG();
         string _filePath = Application.persistentDataPath + "/ZombieRush.png";
         System.IO.File.WriteAllBytes(_filePath, _textureBytes);
-        _jobj.Call("nativeShare", _content, _filePath);
+        _jobj?.Call("nativeShare", _content, _filePath);
 #endif
     }
 
@@ -65,7 +65,7 @@ public class PlatformUtil
     public void OnRestoreIAP()
     {
 #if UNITY_ANDROID
-        _jobj.Call("onRestoreIAP");
+        _jobj?.Call("onRestoreIAP");
 #endif
     }
 
@@ -75,7 +75,7 @@ public class PlatformUtil
     public void OnBuyGoogs(string _id, double _price, int _product)
     {
 #if UNITY_ANDROID
-        _jobj.Call("onBuyGoods", _id, _price, _product);
+        _jobj?.Call("onBuyGoods", _id, _price, _product);
 #endif
     }
 
@@ -85,14 +85,14 @@ public class PlatformUtil
     public void OnBuySubscribe(string _id, double _price, int _product)
     {
 #if UNITY_ANDROID
-        _jobj.Call("onBuySubscribe", _id, _price, _product);
+        _jobj?.Call("onBuySubscribe", _id, _price, _product);
 #endif
     }
 
     public void OnDetectionSubscribe(string _id)
     {
 #if UNITY_ANDROID
-        _jobj.Call("onDetectionSubscribe", _id);
+        _jobj?.Call("onDetectionSubscribe", _id);
 #endif
     }
 
@@ -102,7 +102,7 @@ public class PlatformUtil
     public void OnShock(float _lenght)
     {
 #if UNITY_ANDROID
-        _jobj.Call("onShock", _lenght);
+        _jobj?.Call("onShock", _lenght);
 #endif
     }
 
@@ -112,7 +112,7 @@ public class PlatformUtil
     public void OnPurchase(string _id, double _price)
     {
 #if UNITY_ANDROID
-        _jobj.Call("onPurchase", _id, _price);
+        _jobj?.Call("onPurchase", _id, _price);
 #endif
     }
 
@@ -122,21 +122,21 @@ public class PlatformUtil
     public void OnTDEvent(string _id)
     {
 #if UNITY_ANDROID
-        _jobj.Call("setTdEvent", _id);
+        _jobj?.Call("setTdEvent", _id);
 #endif
     }
 
     public void OnTDLevel(int _level)
     {
 #if UNITY_ANDROID
-        _jobj.Call("setTdLevel", _level);
+        _jobj?.Call("setTdLevel", _level);
 #endif
     }
 
     public void OnTDCustomEvent(string _id, string _count)
     {
 #if UNITY_ANDROID
-        _jobj.Call("setTdCustomEvent", _id, _count);
+        _jobj?.Call("setTdCustomEvent", _id, _count);
 #endif
     }
 
@@ -146,56 +146,56 @@ public class PlatformUtil
     public void OnShowAdBanner()
     {
 #if UNITY_ANDROID
-        _jobj.Call("showAdBanner");
+        _jobj?.Call("showAdBanner");
 #endif
     }
 
     public void OnCloseAdBanner()
     {
 #if UNITY_ANDROID
-        _jobj.Call("closeAdBanner");
+        _jobj?.Call("closeAdBanner");
 #endif
     }
 
     public void OnShowAdRewarded(string _type)
     {
 #if UNITY_ANDROID
-        _jobj.Call("showAdRewardedVideo", _type);
+        _jobj?.Call("showAdRewardedVideo", _type);
 #endif
     }
 
     public void OnShowAdInterstitial(string _type)
     {
 #if UNITY_ANDROID
-        _jobj.Call("showAdInterstitial", _type);
+        _jobj?.Call("showAdInterstitial", _type);
 #endif
     }
 
     public void OnShowNative(int left, int top, int right, int bottom)
     {
 #if UNITY_ANDROID
-        _jobj.Call("showNative", left, top, right, bottom);
+        _jobj?.Call("showNative", left, top, right, bottom);
 #endif
     }
 
     public void OnCloseNative()
     {
 #if UNITY_ANDROID
-        _jobj.Call("closeNative");
+        _jobj?.Call("closeNative");
 #endif
     }
 
     public void OnShowElect(int x, int y, int w, int h)
     {
 #if UNITY_ANDROID
-        _jobj.Call("showElect", x, y, w, h);
+        _jobj?.Call("showElect", x, y, w, h);
 #endif
     }
 
     public void OnCloseElect()
     {
 #if UNITY_ANDROID
-        _jobj.Call("closeElect");
+        _jobj?.Call("closeElect");
 #endif
     }
 
@@ -209,7 +209,7 @@ public class PlatformUtil
     public void OnShowToast()
     {
 #if UNITY_ANDROID
-        _jobj.Call("showToast", "this is unity");
+        _jobj?.Call("showToast", "this is unity");
 #endif
     }
 

@@ -10,11 +10,11 @@ using System.Text;
 
 namespace UnityEngine
 {
-    public enum RuntimePlatform { Android }
+    public enum RuntimePlatform { Android, WindowsEditor }
 
     public static class Application
     {
-        public static RuntimePlatform platform => RuntimePlatform.Android;
+        public static RuntimePlatform platform { get; set; } = RuntimePlatform.Android;
         public static string persistentDataPath => Directory.GetCurrentDirectory();
         public static void OpenURL(string url) => Console.WriteLine($"OpenURL({url})");
     }

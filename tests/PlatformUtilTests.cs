@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -59,5 +60,25 @@ public class PlatformUtilTests
     {
         PlatformUtil.Instance().OnGoAppStore("market://details?id=zombierush");
         Assert.Equal("OpenURL(market://details?id=zombierush)", _out.ToString().Trim());
+    }
+
+    [Fact]
+    public void OffTheDeviceEachCallIsSkipped()
+    {
+        Action<string> reset = name => typeof(PlatformUtil).GetField(name, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+        reset("_instance"); reset("_jobj");
+        Application.platform = RuntimePlatform.WindowsEditor;
+        try
+        {
+            PlatformUtil.Instance().OnNativeShare("wave 12", new Texture2D(4, 2));
+            foreach (object[] row in Calls())
+                ((Action<PlatformUtil>)row[0])(PlatformUtil.Instance());
+            Assert.Equal("", _out.ToString());
+        }
+        finally
+        {
+            Application.platform = RuntimePlatform.Android;
+            reset("_instance");
+        }
     }
 }
